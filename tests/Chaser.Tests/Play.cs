@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.IO.IsolatedStorage;
+using System.Reflection;
+using System.Threading;
+using Chaser;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Chaser.Tests
+{
+    //Kör spelet som starten skapar det, en frame i taget, alltid på samma tråd som MonoGame kräver
+    public sealed class Play : IDisposable
+    {
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static Play()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action action in work.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        public readonly DesktopGame Game;
+
+        public Play()
+        {
+            Game = OnGameThread(() => new DesktopGame());
+            Frames(1);
+        }
+
+        //Kör koden på spelets tråd och väntar in den
+        static T OnGameThread<T>(Func<T> code)
+        {
+            T result = default(T);
+            Exception error = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                work.Add(() =>
+                {
+                    try
+                    {
+                        result = code();
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+                    done.Set();
+                });
+                done.Wait();
+            }
+            if (error != null)
+            {
+                throw new TargetInvocationException(error);
+            }
+            return result;
+        }
+
+        public void Frames(int count)
+        {
+            OnGameThread(() =>
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    Game.RunOneFrame();
+                }
+                return 0;
+            });
+        }
+
+        //Läser och sätter Game1s privata fält
+        public T Get<T>(string name)
+        {
+            return (T)Field(name).GetValue(Game);
+        }
+
+        public void Set(string name, object value)
+        {
+            Field(name).SetValue(Game, value);
+        }
+
+        static FieldInfo Field(string name)
+        {
+            return typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
+        //SavedState.xml i samma isolerade lagring som spelet använder
+        public static string Saved
+        {
+            get
+            {
+                using (IsolatedStorageFile iso = IsolatedStorageFile.GetUserStoreForApplication())
+                {
+                    if (!iso.FileExists("SavedState.xml"))
+                    {
+                        return null;
+                    }
+                    using (StreamReader reader = new StreamReader(iso.OpenFile("SavedState.xml", FileMode.Open)))
+                    {
+                        return reader.ReadToEnd();
+                    }
+                }
+            }
+            set
+            {
+                using (IsolatedStorageFile iso = IsolatedStorageFile.GetUserStoreForApplication())
+                {
+                    iso.DeleteFile("SavedState.xml");
+                    if (value != null)
+                    {
+                        using (StreamWriter writer = new StreamWriter(iso.CreateFile("SavedState.xml")))
+                        {
+                            writer.Write(value);
+                        }
+                    }
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            OnGameThread(() =>
+            {
+                Game.Dispose();
+                return 0;
+            });
+        }
+    }
+}
