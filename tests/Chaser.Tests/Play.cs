@@ -5,6 +5,9 @@ using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Threading;
 using Chaser;
+using Microsoft.Phone.Shell;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input.Touch;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -33,7 +36,10 @@ namespace Chaser.Tests
 
         public Play()
         {
+            //Ett nytt program har inget sparat tillstånd från telefonen
+            PhoneApplicationService.Current.State.Clear();
             Game = OnGameThread(() => new DesktopGame());
+            Set("random", new Random(7));
             Frames(1);
         }
 
@@ -75,6 +81,31 @@ namespace Chaser.Tests
                 }
                 return 0;
             });
+        }
+
+        //Fingret genom stand-in:en, som musen, och en frame efter varje
+        public void Touch(TouchLocationState state, float x, float y)
+        {
+            Game.Phone.Touch(state, new Vector2(x, y));
+            Frames(1);
+        }
+
+        public void Tap(float x, float y)
+        {
+            Touch(TouchLocationState.Pressed, x, y);
+            Touch(TouchLocationState.Released, x, y);
+        }
+
+        //Fingret till stjärnan (Game1 drar av 30 när fingret flyttas)
+        public void TakeStar()
+        {
+            Touch(TouchLocationState.Moved, Get<int>("starX") + 20, Get<int>("starY") + 20);
+        }
+
+        public void Back()
+        {
+            Game.Phone.Back();
+            Frames(1);
         }
 
         //Läser och sätter Game1s privata fält
