@@ -114,7 +114,7 @@ namespace Chaser.Tests
             }
         }
 
-        //Jobb 8: Hard väljs i menyn och bollen rör sig dubbelt så fort
+        //Jobb 8: Hard väljs i menyn och bollen tar 8 gånger 2 pixlar per frame
         [Fact]
         public void Difficulty()
         {
