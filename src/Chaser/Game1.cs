@@ -121,6 +121,7 @@ namespace Chaser
             {
                 if (menu)
                 {
+                    SaveToFile();
                     Exit();
                 }
                 else
@@ -567,6 +568,7 @@ namespace Chaser
             PhoneApplicationService.Current.State["menu"] = menu; 
             PhoneApplicationService.Current.State["gameinfo"] = gameinfo; 
             PhoneApplicationService.Current.State["howtoplay"] = howtoplay;
+            SaveToFile();
 
             if (!menu && !gameinfo && !howtoplay)
             {

@@ -156,14 +156,18 @@ namespace Chaser.Tests
         [Fact]
         public void LeaveAndReturn()
         {
+            Play.Saved = null;
             using (Play play = new Play())
             {
                 play.Touch(TouchLocationState.Pressed, 200, 450);
+                play.TakeStar();
                 //Fönstret tappar och får fokus: MonoGames plattform sätter IsActive
                 object gamePlatform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(play.Game);
                 PropertyInfo isActive = gamePlatform.GetType().GetProperty("IsActive");
                 isActive.SetValue(gamePlatform, false);
                 Assert.Equal(true, PhoneApplicationService.Current.State["gameover"]);
+                //Det nya rekordet sparas när spelet lämnas
+                Assert.Contains("<HighScore>200</HighScore>", Play.Saved);
                 isActive.SetValue(gamePlatform, true);
                 Assert.True(play.Get<bool>("gameover"));
                 Assert.False(play.Get<bool>("menu"));
@@ -239,16 +243,23 @@ namespace Chaser.Tests
             }
         }
 
-        //Bakåtknappen på menyn avslutar spelet
+        //Bakåtknappen på menyn avslutar spelet och sparar ett nytt rekord
         [Fact]
         public void BackOnMenuExits()
         {
+            Play.Saved = null;
             using (Play play = new Play())
             {
                 bool exiting = false;
                 play.Game.Exiting += (sender, args) => exiting = true;
+                play.Touch(TouchLocationState.Pressed, 200, 450);
+                play.TakeStar();
+                play.Touch(TouchLocationState.Released, 0, 0);
+                play.Back();
+                Assert.False(exiting);
                 play.Back();
                 Assert.True(exiting);
+                Assert.Contains("<HighScore>200</HighScore>", Play.Saved);
             }
         }
     }
