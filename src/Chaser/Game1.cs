@@ -117,7 +117,7 @@ namespace Chaser
         protected override void Update(GameTime gameTime)
         {
             //Ser om bakåtknappen trycks
-            if ((GamePad.GetState(PlayerIndex.One).Buttons.Back == Microsoft.Xna.Framework.Input.ButtonState.Pressed))
+            if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
             {
                 if (menu)
                 {
@@ -521,9 +521,7 @@ namespace Chaser
         //Kollar fan om man har nån highscore i isoS
         public void LoadFromFile()
         {
-            String hs = "";
-
-            hs = "SavedState.xml";
+            String hs = "SavedState.xml";
 
             // Get the iso
             try
@@ -549,7 +547,7 @@ namespace Chaser
                             int number = 0;
                             foreach (string q in states)
                             {
-                                if (Int32.TryParse((q), out number))
+                                if (Int32.TryParse(q, out number))
                                 {
                                     highscore = number;
                                 }
