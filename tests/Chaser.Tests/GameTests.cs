@@ -9,7 +9,7 @@ namespace Chaser.Tests
 {
     public class GameTests
     {
-        //Jobb 1: fönstret öppnar på menyn med sparad highscore
+        //Fönstret öppnar på menyn med sparad highscore
         [Fact]
         public void StartsOnMenuWithSavedHighScore()
         {
@@ -24,7 +24,7 @@ namespace Chaser.Tests
             }
         }
 
-        //Jobb 2: en runda där fingret tar en stjärna och sedan släpper
+        //En runda där fingret tar en stjärna och sedan släpper
         [Fact]
         public void PlayRound()
         {
@@ -44,7 +44,7 @@ namespace Chaser.Tests
             }
         }
 
-        //Jobb 3: på Game Over startar ett tryck en ny runda och highscore sparas
+        //På Game Over startar ett tryck en ny runda och highscore sparas
         [Fact]
         public void Replay()
         {
@@ -61,7 +61,7 @@ namespace Chaser.Tests
             }
         }
 
-        //Jobb 4: instruktionerna, och ett tryck där startar en runda
+        //Instruktionerna, och ett tryck där startar en runda
         [Fact]
         public void HowToPlay()
         {
@@ -76,7 +76,7 @@ namespace Chaser.Tests
             }
         }
 
-        //Jobb 5 och 6: spelinfo, och hörnet tar tillbaka till menyn
+        //Spelinfo, och hörnet tar tillbaka till menyn
         [Fact]
         public void GameInfoAndMenuCorner()
         {
@@ -91,7 +91,7 @@ namespace Chaser.Tests
             }
         }
 
-        //Jobb 7: Yes nollställer och sparar, No och menyvalet igen ångrar
+        //Yes nollställer och sparar, No och menyvalet igen ångrar
         [Fact]
         public void ClearHighScore()
         {
@@ -114,7 +114,7 @@ namespace Chaser.Tests
             }
         }
 
-        //Jobb 8: Hard väljs i menyn och bollen tar 8 gånger 2 pixlar per frame
+        //Hard väljs i menyn och bollen tar 8 gånger 2 pixlar per frame
         [Fact]
         public void Difficulty()
         {
@@ -134,7 +134,7 @@ namespace Chaser.Tests
             }
         }
 
-        //Jobb 9: bakåtknappen i en runda går till menyn och stannar där
+        //Bakåtknappen i en runda går till menyn och stannar där
         [Fact]
         public void BackFromRound()
         {
@@ -152,7 +152,7 @@ namespace Chaser.Tests
             }
         }
 
-        //Jobb 11: en runda som lämnas kommer tillbaka som Game Over
+        //En runda som lämnas kommer tillbaka som Game Over
         [Fact]
         public void LeaveAndReturn()
         {
@@ -174,7 +174,7 @@ namespace Chaser.Tests
             }
         }
 
-        //Jobb 10: SaveToFile skriver highscore som LoadFromFile läser vid nästa start
+        //SaveToFile skriver highscore som LoadFromFile läser vid nästa start
         [Fact]
         public void HighScoreKeptBetweenRuns()
         {
